@@ -1,0 +1,5 @@
+[System.Serializable]
+public enum ColorCorrectionMode{
+  Simple,
+  Advanced,
+}

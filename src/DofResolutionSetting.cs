@@ -1,0 +1,6 @@
+[System.Serializable]
+public enum DofResolutionSetting{
+  Low,
+  Normal,
+  High,
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public enum TweakMode{
+  Simple,
+  Advanced,
+}
