@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine's screen, time, platform, input and GUI: plain static state that
-// the host (example/) sets each frame and reads back. Not the engine.
+// Stand-in for the Unity engine, not the engine: screen, time, platform, input and GUI as static state.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -20,7 +19,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static RuntimePlatform platform = RuntimePlatform.Android;
+		public static RuntimePlatform platform;
 	}
 
 	public struct Touch
@@ -32,8 +31,8 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Touch[] touches = new Touch[0];
-		public static Dictionary<string, float> axes = new Dictionary<string, float>();
-		public static HashSet<KeyCode> held = new HashSet<KeyCode>(), released = new HashSet<KeyCode>();
+		public static Dictionary<string, float> axes = new();
+		public static HashSet<KeyCode> held = new(), released = new();
 		public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
 		public static bool GetKey(KeyCode key) => held.Contains(key);
 		public static bool GetKeyUp(KeyCode key) => released.Contains(key);
@@ -41,7 +40,7 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		public static List<string> drawn = new List<string>();
+		public static List<string> drawn = new();
 		public static void DrawTexture(Rect position, Texture image) => drawn.Add(image.name);
 	}
 }

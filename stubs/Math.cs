@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's value types and Mathf, as src/ and example/ use them. Not the engine.
+// Stand-in for the Unity engine, not the engine: value types and Mathf.
 using System;
 
 namespace UnityEngine
@@ -21,12 +21,7 @@ namespace UnityEngine
 	public struct Rect
 	{
 		public float x, y, width, height;
-
-		public Rect(float x, float y, float width, float height)
-		{
-			this.x = x; this.y = y; this.width = width; this.height = height;
-		}
-
+		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		public bool Contains(Vector2 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
 	}
 

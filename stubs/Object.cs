@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine's objects and components: the members that src/ and example/
-// use, no physics, rendering or sound. Not the engine.
+// Stand-in for the Unity engine, not the engine: objects and components, no physics, rendering or sound.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,10 +22,10 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		public static List<GameObject> scene = new List<GameObject>();
+		public static List<GameObject> scene = new();
 		public string tag;
 		public Transform transform;
-		List<Component> components = new List<Component>();
+		List<Component> components = new();
 
 		public GameObject(string name)
 		{
