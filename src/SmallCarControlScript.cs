@@ -89,6 +89,8 @@ public class SmallCarControlScript : MonoBehaviour
 			WheelRL.brakeTorque = 200;
 			WheelRR.motorTorque = 0;
 			WheelRL.motorTorque = 0;
+			WheelFR.motorTorque = 0;
+			WheelFL.motorTorque = 0;
 		}
 		// Space applies after the touch state, so it overrides it for this physics step.
 		if(Input.GetKey(KeyCode.Space))
@@ -97,6 +99,8 @@ public class SmallCarControlScript : MonoBehaviour
 			WheelRL.brakeTorque = 200;
 			WheelRR.motorTorque = 0;
 			WheelRL.motorTorque = 0;
+			WheelFR.motorTorque = 0;
+			WheelFL.motorTorque = 0;
 			print("Brake Pressed");
 		}
 		else if(Input.GetKeyUp(KeyCode.Space))

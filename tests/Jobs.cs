@@ -43,7 +43,7 @@ public class Jobs
 	[Fact]
 	public void BrakeHoldsTheRearWheelsUntilATouchIsLiftedElsewhere()
 	{
-		Assert.Matches("motor -70 -70 0 0 brake 200 200 .* 0.15 ", Run("touch 596 60 Ended", "touch 756 60 Stationary", "touch 756 60 Moved"));
+		Assert.Matches("motor 0 0 0 0 brake 200 200 .* 0.15 ", Run("touch 596 60 Ended", "touch 756 60 Stationary", "touch 756 60 Moved"));
 		Assert.Contains("motor 0 0 0 0 brake 0 0", Run("touch 756 60 Stationary", "touch 100 300 Ended"));
 	}
 
@@ -63,7 +63,8 @@ public class Jobs
 		var output = new StringWriter();
 		Console.SetOut(output);
 		Assert.Contains("motor 0 0 0 0", Run("axis Vertical 0.5"));
-		Assert.Contains("motor 35 35 0 0 brake 200 200", Run("axis Vertical 0.5", "editor", "key Space down"));
+		Assert.Contains("motor 35 35 35 35", Run("axis Vertical 0.5", "editor"));
+		Assert.Contains("motor 0 0 0 0 brake 200 200", Program.Frame("key Space down"));
 		Run("key Space up");
 		Assert.Equal(new[] { "Brake Pressed", "Brake Up" }, output.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
 	}
