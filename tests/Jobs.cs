@@ -1,4 +1,4 @@
-// A test a job of shared/jobs.md, through the example; the stand-in's state is static, so one class.
+// Tests through the example; the stand-in's state is static, so one class.
 using System;
 using System.IO;
 using UnityEngine;
